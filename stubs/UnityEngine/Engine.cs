@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static void Load(int level)
 		{
 			Scene.Clear();
+			Drawn.Clear();
 			doomed.Clear();
 			Levels[level]();
 		}
