@@ -111,7 +111,6 @@ namespace UnityEngine
 		public static float Sin(float f) => MathF.Sin(f);
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Sign(float f) => f >= 0 ? 1 : -1;
-		public static float Sqrt(float f) => MathF.Sqrt(f);
 	}
 
 	public static class Random

@@ -37,7 +37,7 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit
@@ -52,7 +52,7 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
-		public float orthographicSize = 5;
+		const float orthographicSize = 5;
 
 		public static Camera main => GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>();
 
@@ -62,12 +62,13 @@ namespace UnityEngine
 			return transform.position + new Vector3((position.x - Screen.width / 2f) * unit, (position.y - Screen.height / 2f) * unit, position.z);
 		}
 
-		public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = ScreenToWorldPoint(position), direction = new Vector3(0, 0, 1) };
+		// The camera looks along z.
+		public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = ScreenToWorldPoint(position) };
 	}
 
 	public static class Physics
 	{
-		// The camera looks along z, so the ray hits a box that holds its origin's x and y.
+		// The ray runs along z, so it hits a box that holds its origin's x and y.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit { collider = Engine.Scene.Select(o => o.GetComponent<BoxCollider>()).FirstOrDefault(b => b != null && Physics2D.Holds(b.transform, b.size, ray.origin)) };
