@@ -50,12 +50,6 @@ public class Cloud : MonoBehaviour {
 			
 			anim.SetBool("Attack",true);
 				SoundEffectsHelper.Instance.fightSound();
-			time += Time.deltaTime;
-			if(time >= 0.7)
-				{
-				Destroy(this.gameObject);
-				time = 0;
-				}
 		}	
 
 
@@ -71,6 +65,15 @@ public class Cloud : MonoBehaviour {
 				speed.y * direction.y);
 		
 
+		// A touched cloud is removed 0.7 s after its attack.
+		if (touchCloud) {
+			time += Time.deltaTime;
+			if(time >= 0.7)
+				{
+				Destroy(this.gameObject);
+				time = 0;
+				}
+		}
 		position = transform.position;
 		// Clouds past x = -2.5 are removed.
 		if (transform.position.x < -2.5) {

@@ -135,6 +135,9 @@ public class GameTests
 		// A touched cloud that passes the bird does not end the round.
 		Engine.Wait(0.5f);
 		Assert.False(bird.islose);
+		// 0.7 s after its attack it is removed, before it reaches the edge.
+		Assert.True(Seen(() => !Engine.Scene.Contains(cloud), 0.25f));
+		Assert.True(cloud.transform.position.x > -2.5f);
 	}
 
 	[Theory]
