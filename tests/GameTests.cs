@@ -110,7 +110,8 @@ public class GameTests
 	[Fact]
 	public void Play_CloudsSpawnEveryTimeSpawn_MoveLeft_AndGoPastTheEdge()
 	{
-		StartRound();
+		// Above every cloud's y, so that none is touched and removed early.
+		StartRound().transform.position = new Vector3(-1, 4, 0);
 		Assert.True(Seen(() => GameObject.FindWithTag("Enemy") != null, 2.1f));
 		var cloud = GameObject.FindWithTag("Enemy");
 		Assert.Equal(5, cloud.transform.position.x);
