@@ -263,9 +263,9 @@ public class BirdScript : MonoBehaviour
 		if(guide == true)
 		{
 			// The GUI is laid out on a 480x800 canvas and scaled to the real screen.
-			float angleX = (Screen.width) / 480f;
-			float angleY = (Screen.height) / 800f;
-			GUIUtility.ScaleAroundPivot (new Vector2 (angleX, angleY), Vector2.zero);
+			float scaleX = (Screen.width) / 480f;
+			float scaleY = (Screen.height) / 800f;
+			GUIUtility.ScaleAroundPivot (new Vector2 (scaleX, scaleY), Vector2.zero);
 			GUI.DrawTexture(new Rect(160, 333, 160,237),guidetexture);
 		}
 	}

@@ -193,10 +193,10 @@ public class GameOverScript : MonoBehaviour {
 		//font
 		GUI.skin =	start;
 		//biến co giãn đa màn hình
-		float angleX = (Screen.width) / 480f;
-		float angleY = (Screen.height) / 800f;
+		float scaleX = (Screen.width) / 480f;
+		float scaleY = (Screen.height) / 800f;
 		//hiện tỷ lệ cân bằng đa màn hình
-		GUIUtility.ScaleAroundPivot (new Vector2 (angleX, angleY), Vector2.zero);
+		GUIUtility.ScaleAroundPivot (new Vector2 (scaleX, scaleY), Vector2.zero);
 
 		// Nothing shows until the panel has landed.
 		if (Background.instance.displayscore == true) {

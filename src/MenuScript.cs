@@ -19,9 +19,9 @@ public class MenuScript : MonoBehaviour {
 	}
 	void OnGUI () {
 
-		float angleX = (Screen.width) / 480f;
-		float angleY = (Screen.height) / 800f;
-		GUIUtility.ScaleAroundPivot (new Vector2 (angleX, angleY), Vector2.zero);
+		float scaleX = (Screen.width) / 480f;
+		float scaleY = (Screen.height) / 800f;
+		GUIUtility.ScaleAroundPivot (new Vector2 (scaleX, scaleY), Vector2.zero);
 		
 		GUI.skin =	start;
 		// The button drawn with bt_score quits the application.

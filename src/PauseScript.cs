@@ -34,10 +34,10 @@ public class PauseScript : MonoBehaviour {
 
 	void  OnGUI()
 	{	
-		float angleX = (Screen.width) / 480f;
-		float angleY = (Screen.height) / 800f;
+		float scaleX = (Screen.width) / 480f;
+		float scaleY = (Screen.height) / 800f;
 		//căn chỉnh để hiển thị đa màn hình
-		GUIUtility.ScaleAroundPivot (new Vector2 (angleX, angleY), Vector2.zero);
+		GUIUtility.ScaleAroundPivot (new Vector2 (scaleX, scaleY), Vector2.zero);
 		//đặt điều kiện hien thị icon
 		if(BirdScript.instance.displayscore == true)
 		{

@@ -113,9 +113,9 @@ public class Score : MonoBehaviour {
 
 	void OnGUI ()
 	{
-		float angleX = (Screen.width) / 480f;
-		float angleY = (Screen.height) / 800f;
-		GUIUtility.ScaleAroundPivot (new Vector2 (angleX, angleY), Vector2.zero);
+		float scaleX = (Screen.width) / 480f;
+		float scaleY = (Screen.height) / 800f;
+		GUIUtility.ScaleAroundPivot (new Vector2 (scaleX, scaleY), Vector2.zero);
 
 		// Hidden once DisplayGameover clears displayscore.
 		if (BirdScript.instance.displayscore == true) {
