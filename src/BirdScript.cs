@@ -95,8 +95,8 @@ public class BirdScript : MonoBehaviour
 		Application.LoadLevel(2);
 	}
 	public float jumforce;
-	float lightingtime;
-	int num1;
+	float lightingSounds;
+	int groundSounds;
 	float num2;
 	void Update()
 	{
@@ -126,8 +126,8 @@ public class BirdScript : MonoBehaviour
 		// touched it, the round is lost.
 		if (GameObject.FindWithTag ("Enemy") != null) {
 
-			Cloud h = GameObject.FindWithTag ("Enemy").GetComponent<Cloud> ();
-			if (h.touchCloud == false && GameObject.FindWithTag ("Enemy").transform.position.x < transform.position.x) {
+			Cloud cloud = GameObject.FindWithTag ("Enemy").GetComponent<Cloud> ();
+			if (cloud.touchCloud == false && GameObject.FindWithTag ("Enemy").transform.position.x < transform.position.x) {
 			
 				islose = true;
 			}
@@ -138,14 +138,14 @@ public class BirdScript : MonoBehaviour
 
 
 
-		// Below y = -3 the bird counts as grounded. It stops moving, num1 makes both sounds play
+		// Below y = -3 the bird counts as grounded. It stops moving, groundSounds makes both sounds play
 		// once, and one second later the game-over scene loads.
 		if (transform.position.y < -3) {
 			rigidbody2D.gravityScale = 0;
 			rigidbody2D.velocity = new Vector2 (0, 0);
 			anim.SetBool ("Die", true);
-			if (num1 < 1) {
-				num1++;
+			if (groundSounds < 1) {
+				groundSounds++;
 				SoundEffectsHelper.Instance.touchgroundSound();
 
 				SoundEffectsHelper.Instance.lost_babySound();
@@ -163,7 +163,7 @@ public class BirdScript : MonoBehaviour
 				
 				timelighting += Time.deltaTime;
 				// For the first second after losing, the bird hangs frozen in the lightning state.
-				// lightingtime keeps the sound to a single play.
+				// lightingSounds keeps the sound to a single play.
 				if (timelighting < 1) {
 					
 					rigidbody2D.gravityScale = 0;
@@ -172,9 +172,9 @@ public class BirdScript : MonoBehaviour
 					
 					
 
-					if (lightingtime < 1) {
+					if (lightingSounds < 1) {
 						SoundEffectsHelper.Instance.lightingSound ();
-						lightingtime++;
+						lightingSounds++;
 					}
 					rigidbody2D.velocity = new Vector2 (0, 0);	
 			

@@ -15,8 +15,8 @@ public class DiDoMenu : MonoBehaviour {
 	void Update () {
 		//tính thời gian
 		count += Time.deltaTime;
-		// Bobs up to 0.1 units (height/10) at 2 rad/s. Despite the variable name, it uses Sin.
-		float cosinus = Mathf.Sin(Time.time * speed2 + timingOffset) * height/10;
+		// Bobs up to 0.1 units (height/10) at 2 rad/s.
+		float sine = Mathf.Sin(Time.time * speed2 + timingOffset) * height/10;
 		// 2 - Movement
 		movement = new Vector2(
 			speed.x * direction.x,
@@ -31,7 +31,7 @@ public class DiDoMenu : MonoBehaviour {
 		// Once right of x, it stops moving and bobs on the sine at that x, with z fixed at -7.
 		if (transform.position.x > x) {
 			movement = new Vector2(0,0);
-			transform.position = new Vector3(x, cosinus  , -7);
+			transform.position = new Vector3(x, sine  , -7);
 		}
 		
 		

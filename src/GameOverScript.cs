@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GameOverScript : MonoBehaviour {
 	public static GameOverScript instance;
-	GUISkin start; //bien quan li font -  giao dien
+	GUISkin skin; //bien quan li font -  giao dien
 	Texture background;
 	Texture facebook;
 	Texture M1;
@@ -43,7 +43,7 @@ public class GameOverScript : MonoBehaviour {
 	void Start () {
 		instance = this;
 		scoregameover =0;
-		start =  Resources.Load("GameOver") as GUISkin; //đưa font vào biến start
+		skin =  Resources.Load("GameOver") as GUISkin; //đưa font vào biến skin
 		
 		M1 = (Texture)Resources.Load ("Gameover/M1");
 		M2 = (Texture)Resources.Load ("Gameover/M2");
@@ -191,7 +191,7 @@ public class GameOverScript : MonoBehaviour {
 	void OnGUI ()
 	{
 		//font
-		GUI.skin =	start;
+		GUI.skin =	skin;
 		//biến co giãn đa màn hình
 		float scaleX = (Screen.width) / 480f;
 		float scaleY = (Screen.height) / 800f;

@@ -3,9 +3,9 @@ using UnityEngine;
 public class background : MonoBehaviour {
 	
 	Animator anim;
-	int t;
+	int loseShakes;
 	float time;
-	int t2;
+	int groundShakes;
 
 
 	
@@ -20,20 +20,20 @@ public class background : MonoBehaviour {
 	{
 		if(BirdScript.instance != null)
 		{
-			// t lets the lose shake fire once. Die is set for that single frame only.
-			if(BirdScript.instance.islose == true && t == 0)
+			// loseShakes lets the lose shake fire once. Die is set for that single frame only.
+			if(BirdScript.instance.islose == true && loseShakes == 0)
 			{
 				anim.SetBool("Die",true);
-				t++;
+				loseShakes++;
 				transform.parent.gameObject.AddComponent<cameraShake>();
 			}
 			else
 			anim.SetBool("Die",false);
 
-			// t2 allows at most two shakes while the bird is below the ground line.
-			if(BirdScript.instance.transform.position.y < -3.0f && t2 <2)
+			// groundShakes allows at most two shakes while the bird is below the ground line.
+			if(BirdScript.instance.transform.position.y < -3.0f && groundShakes <2)
 			{
-				t2 ++;
+				groundShakes ++;
 				transform.parent.gameObject.AddComponent<cameraShake>();
 				
 			}
