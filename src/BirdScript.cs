@@ -217,10 +217,8 @@ public class BirdScript : MonoBehaviour
 					if (Input.GetButtonDown ("Fire1")) {
 						SoundEffectsHelper.Instance.flapSound ();
 			
-						float h = jumphight;
-			
-						// If the player is changing direction (h has a different sign to velocity.y) or hasn't reached maxSpeed yet...
-						if (h * rigidbody2D.velocity.y < maxSpeed)
+						// If the player is changing direction (jumphight has a different sign to velocity.y) or hasn't reached maxSpeed yet...
+						if (jumphight * rigidbody2D.velocity.y < maxSpeed)
 							// ... add a force to the player.
 							rigidbody2D.AddForce (Vector2.up * jumphight * moveForce);
 						
@@ -248,7 +246,7 @@ public class BirdScript : MonoBehaviour
 	/// </summary>
 	void Explode()
 	{
-		ParticleSystem explosion =(ParticleSystem) Instantiate(DestructionEffect) as ParticleSystem;
+		ParticleSystem explosion = Instantiate(DestructionEffect) as ParticleSystem;
 		explosion.transform.position = this.transform.position;
 		
 		explosion.loop = false;

@@ -14,8 +14,7 @@ public class ButtonTouch : MonoBehaviour {
 			
 			RaycastHit hit = new RaycastHit();
 			// Any 3D collider under the tap loads scene 1. Which collider was hit is not checked.
-			bool isHit = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
-			if(isHit)
+			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
 			{
 				Application.LoadLevel(1);
 			}

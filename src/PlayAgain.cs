@@ -19,7 +19,7 @@ public class PlayAgain : MonoBehaviour {
 	
 		if(Input.GetMouseButtonDown(0))
 		{
-			Vector2 touchposition = (Vector2)Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x,Input.mousePosition.y));
+			Vector2 touchposition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// A zero-direction ray finds the 2D collider under the tap point, and its tag picks
 			// the action.
 			RaycastHit2D hit = Physics2D.Raycast(touchposition, Vector2.zero, Mathf.Infinity);
