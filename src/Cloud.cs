@@ -59,7 +59,6 @@ public class Cloud : MonoBehaviour {
 	void Update () {
 
 			
-			// 2 - Movement
 			movement = new Vector2(
 				speed.x * direction.x,
 				speed.y * direction.y);

@@ -17,7 +17,6 @@ public class DiDoMenu : MonoBehaviour {
 		count += Time.deltaTime;
 		// Bobs up to 0.1 units (height/10) at 2 rad/s.
 		float sine = Mathf.Sin(Time.time * speed2 + timingOffset) * height/10;
-		// 2 - Movement
 		movement = new Vector2(
 			speed.x * direction.x,
 			speed.y * direction.y);

@@ -13,7 +13,6 @@ public class MoveScript : MonoBehaviour {
 	void Update () {
 
 		
-		// 2 - Movement
 		movement = new Vector2(
 			speed.x * direction.x,
 			speed.y * direction.y);
