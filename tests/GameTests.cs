@@ -7,7 +7,7 @@ using Xunit;
 // Unity's state is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The game's jobs, played through the levels as the start builds them.</summary>
+/// <summary>The game, played through the levels as the start builds them.</summary>
 public class GameTests
 {
 	static GameTests() => Levels.Register();
